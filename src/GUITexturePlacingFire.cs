@@ -1,0 +1,63 @@
+using System;
+
+[System.Serializable]
+public class GUITexturePlacingFire : UnityEngine.MonoBehaviour
+{
+	public float guiRatioy;
+	public float guiRatiox;
+	public float sWidth;
+	public float sHeigth;
+	public UnityEngine.Vector3 GUIsF;
+	public UnityEngine.GUISkin SKIN;
+	public float xfactor;
+	public float yfactor;
+	public float xposition;
+	public float yposition;
+	public float xdistance;
+	public float ydistance;
+	public float xspace;
+	public int xdistancefact;
+	public int ydistancefact;
+	public float buttonxsize;
+	public float buttonysize;
+	public virtual void  Awake()
+	{
+		sWidth = UnityEngine.Screen.width;
+		xposition = sWidth / 3;
+		sHeigth = UnityEngine.Screen.height;
+		buttonxsize = sWidth / xfactor;
+		buttonysize = sWidth / yfactor;
+		xdistance = sWidth / xdistancefact;
+		// Integer division by the inspector value; with ydistancefact left at zero this throws
+		// instead of giving infinity.
+		ydistance = sHeigth / ydistancefact;
+		// Scale against a 1920x1080 reference, e.g. a 960 pixel wide screen gives 0.5.
+		guiRatioy = sWidth / 1920;
+		guiRatiox = sHeigth / 1080;
+		GUIsF = new UnityEngine.Vector3(guiRatiox, guiRatioy, 1);
+		int x = UnityEngine.Screen.width / 3;
+		UnityEngine.Rect inset;
+		int y;
+		int z;
+		int insetHeight;
+		// pixelInset is a struct copy, so each field change must be written back to take effect.
+		inset = ((UnityEngine.Component) this).guiTexture.pixelInset;
+		inset.x = x;
+		((UnityEngine.Component) this).guiTexture.pixelInset = inset;
+		y = UnityEngine.Screen.height / 3;
+		inset = ((UnityEngine.Component) this).guiTexture.pixelInset;
+		inset.y = y;
+		((UnityEngine.Component) this).guiTexture.pixelInset = inset;
+		z = 200;
+		inset = ((UnityEngine.Component) this).guiTexture.pixelInset;
+		inset.width = z;
+		((UnityEngine.Component) this).guiTexture.pixelInset = inset;
+		insetHeight = 50;
+		inset = ((UnityEngine.Component) this).guiTexture.pixelInset;
+		inset.height = insetHeight;
+		((UnityEngine.Component) this).guiTexture.pixelInset = inset;
+	}
+	public virtual void  Main()
+	{
+	}
+}

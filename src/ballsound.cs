@@ -1,0 +1,63 @@
+using System;
+
+[System.Serializable]
+public class ballsound : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.AudioClip collisionSound;
+	/// <summary>
+	/// Volume steps down on each hit: 0.7, then 0.4, then 0.2.
+	/// </summary>
+	private byte play;
+	[System.NonSerialized]
+	public static bool volumeUp;
+	public ballsound()
+	{
+	}
+	static ballsound()
+	{
+		volumeUp = false;
+	}
+	public virtual void  Start()
+	{
+		volumeUp = false;
+	}
+	public virtual void  OnCollisionEnter()
+	{
+		// Setting volumeUp makes every hit play at full 0.7 again.
+		if (volumeUp)
+		{
+			play = 0;
+		}
+		((UnityEngine.Component) this).audio.clip = collisionSound;
+		if (play == 1)
+		{
+			((UnityEngine.Component) this).audio.volume = 0.4f;
+		}
+		else
+		{
+			if (play == 2)
+			{
+				((UnityEngine.Component) this).audio.volume = 0.2f;
+			}
+			else
+			{
+				if (play == 0)
+				{
+					((UnityEngine.Component) this).audio.volume = 0.7f;
+				}
+				else
+				{
+					play = 0;
+				}
+			}
+		}
+		// The step only moves while the sound is not playing, and stops after 3.
+		if ((!((UnityEngine.Component) this).audio.isPlaying && play <= 2))
+		{
+			play++;
+		}
+	}
+	public virtual void  Main()
+	{
+	}
+}

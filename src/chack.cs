@@ -1,0 +1,89 @@
+using System;
+
+[System.Serializable]
+public class chack : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.GameObject particle;
+	private bool count = true;
+	public float objectPropotion = 1.8f;
+	private float increaseDistanceBetweenObject = 1.5f; //Ten parametr odpowiada za zwiększanie odległości, gdy zbijemy prawidłowe kwadraty, tak, aby te dalej niżej były łatwiejsze do zbicia
+	public chack()
+	{
+	}
+	public virtual void  Start()
+	{
+		int width = UnityEngine.Screen.width;
+		int height = UnityEngine.Screen.height;
+		// Integer division: a 1920x1080 screen gives 1, and a portrait screen gives 0, so no block
+		// matches.
+		int ratio = width / height;
+		UnityEngine.GameObject containers;
+		UnityEngine.Vector3 rigidbodyPosition;
+		UnityEngine.Transform container;
+		UnityEngine.Transform containerTransform;
+		UnityEngine.Vector3 containerPosition;
+		float distance_1;
+		UnityEngine.Color[] anim;
+		UnityEngine.GameObject sphereInstance;
+		UnityEngine.GameObject sphereInstance2;
+		System.Collections.IEnumerator childEnumerator;
+		containers = UnityEngine.GameObject.Find("Container");
+		rigidbodyPosition = this.gameObject.rigidbody.position;
+		rigidbodyPosition.z = 0;
+		this.gameObject.rigidbody.position = rigidbodyPosition;
+		UnityEngine.Vector3 position = transform.position;
+		// Counts the clicked block itself; later matches add one each.
+		clickdetecting.destroyed++;
+		childEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(containers.transform);
+		while (childEnumerator.MoveNext())
+		{
+			container = (UnityEngine.Transform) childEnumerator.Current;
+			containerTransform = container.transform;
+			UnityScript.Lang.UnityRuntimeServices.Update(childEnumerator, container);
+			containerPosition = containerTransform.position;
+			containerPosition.z = 0;
+			containerTransform.position = containerPosition;
+			position.z = 0;
+			distance_1 = (containerTransform.position - position).sqrMagnitude;
+			// Compares squared distances: a match is the same tag, not the block itself, and
+			// within the limit, e.g. 1.5 times 1 over 1.8 is about 0.83.
+			if (!(distance_1 <= 0.0001f) && !(distance_1 >= increaseDistanceBetweenObject * ratio / objectPropotion) && (this.gameObject.tag == ((UnityEngine.Component) container).gameObject.tag))
+			{
+				anim = particle.GetComponent<UnityEngine.ParticleAnimator>().colorAnimation;
+				anim[0] = UnityEngine.Color.white;
+				anim[1] = UnityEngine.Color.white;
+				anim[2] = UnityEngine.Color.white;
+				anim[3] = UnityEngine.Color.white;
+				anim[4] = UnityEngine.Color.white;
+				// Writing the array back is needed for the color change to reach the prefab.
+				particle.GetComponent<UnityEngine.ParticleAnimator>().colorAnimation = anim;
+				sphereInstance = UnityEngine.Object.Instantiate(particle, transform.position, transform.rotation) as UnityEngine.GameObject;
+				sphereInstance2 = UnityEngine.Object.Instantiate(particle, containerTransform.position, containerTransform.rotation) as UnityEngine.GameObject;
+				UnityScript.Lang.UnityRuntimeServices.Update(childEnumerator, container);
+				// Destroy takes effect at frame end, so the child list stays intact for this loop.
+				UnityEngine.Object.Destroy(((UnityEngine.Component) container).gameObject);
+				UnityScript.Lang.UnityRuntimeServices.Update(childEnumerator, container);
+				clickdetecting.destroyed++;
+				// Each match widens the limit for later children in the same pass.
+				increaseDistanceBetweenObject++;
+			}
+		}
+		// Scores are added only while the game is not paused.
+		if (clickdetecting.destroyed > 0)
+		{
+			if (UnityEngine.Time.timeScale != 0)
+			{
+				((UnityEngine.Component) UnityEngine.Camera.main).GetComponent<clickdetecting>().scoresCalculation();
+			}
+		}
+		else
+		{
+			clickdetecting.destroyed = 0;
+		}
+		// The clicked block is always removed, match or not.
+		UnityEngine.Object.Destroy(gameObject);
+	}
+	public virtual void  Main()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+[System.Serializable]
+public class guitextcolor : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Color color;
+	public virtual void  Update()
+	{
+		((UnityEngine.Component) this).guiText.material.color = color;
+	}
+	public virtual void  Main()
+	{
+	}
+}

@@ -1,0 +1,46 @@
+using System;
+
+[System.Serializable]
+public class tk : UnityEngine.MonoBehaviour
+{
+	public tk()
+	{
+	}
+	private bool disappear = true;
+	public virtual void  Update()
+	{
+		float colorChangeValue;
+		UnityEngine.Color colorAlphaTmp0;
+		float colorChangeValue2;
+		UnityEngine.Color colorAlphaTmp1;
+		// Fade in at 0.3 alpha per second, then out at 0.5 per second, loading scene 1 at the end.
+		if (disappear)
+		{
+			colorChangeValue = ((UnityEngine.Component) this).renderer.material.color.a + 0.3f * UnityEngine.Time.deltaTime;
+			colorAlphaTmp0 = ((UnityEngine.Component) this).renderer.material.color;
+			colorAlphaTmp0.a = colorChangeValue;
+			((UnityEngine.Component) this).renderer.material.color = colorAlphaTmp0;
+		}
+		// Once alpha reaches 0.95 the fade in stops for good, since disappear is never set back.
+		if (((UnityEngine.Component) this).renderer.material.color.a >= 0.95f)
+		{
+			disappear = false;
+		}
+		if (!disappear)
+		{
+			colorChangeValue2 = ((UnityEngine.Component) this).renderer.material.color.a - 0.5f * UnityEngine.Time.deltaTime;
+			colorAlphaTmp1 = ((UnityEngine.Component) this).renderer.material.color;
+			colorAlphaTmp1.a = colorChangeValue2;
+			((UnityEngine.Component) this).renderer.material.color = colorAlphaTmp1;
+		}
+		// The disappear check keeps the start of the fade in, when alpha may be low, from loading
+		// too early.
+		if (((UnityEngine.Component) this).renderer.material.color.a <= 0.01f && !disappear)
+		{
+			UnityEngine.Application.LoadLevelAsync(1);
+		}
+	}
+	public virtual void  Main()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class zlock : MonoBehaviour {
+
+		void FixedUpdate () {
+		// Keeps the body on the z = 0 plane on every physics step.
+		rigidbody.position = new Vector3(rigidbody.position.x, rigidbody.position.y, 0f);
+		Quaternion rotation = rigidbody.rotation;
+		rotation.z = 0;
+		rigidbody.rotation = rotation;
+    }
+}
