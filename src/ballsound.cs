@@ -51,9 +51,11 @@ public class ballsound : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		// The step only moves while the sound is not playing, and stops after 3.
+		// The clip plays, and the step moves, only while the sound is not playing. After the third
+		// step the next hit sets the count back to 0 and plays at the last volume.
 		if ((!((UnityEngine.Component) this).audio.isPlaying && play <= 2))
 		{
+			((UnityEngine.Component) this).audio.Play();
 			play++;
 		}
 	}
