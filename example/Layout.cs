@@ -136,7 +136,7 @@ public static class Layout
 		spawner.ballsArray = colours.Select(c => Block(c, burst)).ToArray();
 
 		GameObject glass = Make("glass", 0.35f, -3.5f);
-		glass.AddComponent<Collider>().size = new Vector3(3.7f, 0.4f, 2);
+		glass.AddComponent<Collider>().size = new Vector3(3.9f, 0.4f, 2);
 		glass.AddComponent<Renderer>().material = Paint("glass");
 
 		GameObject[] lives = new GameObject[4];
@@ -186,7 +186,7 @@ public static class Layout
 		GameObject g = Make(colour);
 		g.tag = colour;
 		g.AddComponent<Rigidbody>();
-		g.AddComponent<Collider>().size = new Vector3(0.9f, 0.9f, 0.9f);
+		g.AddComponent<Collider>().size = new Vector3(0.7f, 0.7f, 0.7f);
 		g.AddComponent<Renderer>().material = Paint(colour + " block");
 		g.AddComponent<AudioSource>().clip = Clip("pop", 0.2f);
 		chack burstCheck = g.AddComponent<chack>();
