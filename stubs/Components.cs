@@ -217,11 +217,10 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
-		public Vector3 center;
 		public Vector3 size = new Vector3(1, 1, 1);
 
-		internal Vector3 min => transform.position + center - Vector3.Scale(size, transform.localScale) * 0.5f;
-		internal Vector3 max => transform.position + center + Vector3.Scale(size, transform.localScale) * 0.5f;
+		internal Vector3 min => transform.position - Vector3.Scale(size, transform.localScale) * 0.5f;
+		internal Vector3 max => transform.position + Vector3.Scale(size, transform.localScale) * 0.5f;
 	}
 
 	public class ParticleAnimator : Component
