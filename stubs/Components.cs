@@ -344,7 +344,8 @@ namespace UnityEngine
 				max = me.max;
 				foreach (Collider c in colliders.Where(c => c.isTrigger))
 				{
-					bool overlaps = c.min.x < max.x && c.max.x > min.x && c.min.y < max.y && c.max.y > min.y && c.min.z < max.z && c.max.z > min.z;
+					Vector3 cmin = c.min, cmax = c.max;
+					bool overlaps = cmin.x < max.x && cmax.x > min.x && cmin.y < max.y && cmax.y > min.y && cmin.z < max.z && cmax.z > min.z;
 					if (overlaps && !body.inside.Contains(c))
 					{
 						body.inside.Add(c);
