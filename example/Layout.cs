@@ -186,7 +186,7 @@ public static class Layout
 		GameObject g = Make(colour);
 		g.tag = colour;
 		g.AddComponent<Rigidbody>();
-		g.AddComponent<Collider>().size = new Vector3(0.7f, 0.7f, 0.7f);
+		g.AddComponent<Collider>().size = new Vector3(0.9f, 0.9f, 0.9f);
 		g.AddComponent<Renderer>().material = Paint(colour + " block");
 		g.AddComponent<AudioSource>().clip = Clip("pop", 0.2f);
 		chack burstCheck = g.AddComponent<chack>();

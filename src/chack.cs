@@ -14,9 +14,8 @@ public class chack : UnityEngine.MonoBehaviour
 	{
 		int width = UnityEngine.Screen.width;
 		int height = UnityEngine.Screen.height;
-		// Integer division: a 1920x1080 screen gives 1, and a portrait screen gives 0, so no block
-		// matches.
-		int ratio = width / height;
+		// The screen's aspect: a 1920x1080 screen gives 1.78.
+		float ratio = (float) width / height;
 		UnityEngine.GameObject containers;
 		UnityEngine.Vector3 rigidbodyPosition;
 		UnityEngine.Transform container;
@@ -46,7 +45,7 @@ public class chack : UnityEngine.MonoBehaviour
 			position.z = 0;
 			distance_1 = (containerTransform.position - position).sqrMagnitude;
 			// Compares squared distances: a match is the same tag, not the block itself, and
-			// within the limit, e.g. 1.5 times 1 over 1.8 is about 0.83.
+			// within the limit, e.g. 1.5 times 1.78 over 1.8 is about 1.48.
 			if (!(distance_1 <= 0.0001f) && !(distance_1 >= increaseDistanceBetweenObject * ratio / objectPropotion) && (this.gameObject.tag == ((UnityEngine.Component) container).gameObject.tag))
 			{
 				anim = particle.GetComponent<UnityEngine.ParticleAnimator>().colorAnimation;

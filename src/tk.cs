@@ -38,6 +38,7 @@ public class tk : UnityEngine.MonoBehaviour
 		if (((UnityEngine.Component) this).renderer.material.color.a <= 0.01f && !disappear)
 		{
 			UnityEngine.Application.LoadLevelAsync(1);
+			((UnityEngine.Behaviour) this).enabled = false;
 		}
 	}
 	public virtual void  Main()

@@ -121,6 +121,8 @@ public class winLost : MonoBehaviour {
 			// Input and spawning stop so the score cannot change after the result.
 			Camera.main.GetComponent<clickdetecting>().enabled = false;
 			container.GetComponent<instantiate>().enabled = false;	
+			// Disabling this script stops the win branch from running again on later frames.
+			this.enabled = false;
 			Camera.main.gameObject.GetComponent<AudioSource>().Stop();
 			Camera.main.gameObject.GetComponent<AudioSource>().clip = winSound;
 			Camera.main.gameObject.GetComponent<AudioSource>().Play();

@@ -62,6 +62,21 @@ namespace UnityEngine
 			return about(y, 0, 1, 0) * about(x, 1, 0, 0) * about(z, 0, 0, 1);
 		}
 
+		public static Quaternion Euler(Vector3 angles) => Euler(angles.x, angles.y, angles.z);
+
+		/// <summary>The turns that Euler takes, read back from the rotation, in 0 to 360 degrees.</summary>
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				float degrees(double radians) => ((float) (radians * 180 / Math.PI) + 360) % 360;
+				return new Vector3(
+					degrees(Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
+					degrees(Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
+					degrees(Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+			}
+		}
+
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
 			a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,

@@ -66,8 +66,11 @@ public class JobTests : Play
 		Assert.All(blocks, b => Assert.InRange(b.transform.position.x, -1.1f * 16 / 9, 1.5f * 16 / 9));
 		Assert.All(blocks, b => Assert.Equal(16f / 9 / 1.8f, b.transform.localScale.x, 3));
 		blocks[0].transform.position += new Vector3(0, 0, 1);
+		blocks[0].transform.rotation = Quaternion.Euler(10, 20, 30);
 		Engine.Frame();
 		Assert.Equal(0, blocks[0].transform.position.z);
+		Quaternion turned = blocks[0].transform.rotation, upright = Quaternion.Euler(10, 20, 0);
+		Assert.Equal(1, turned.x * upright.x + turned.y * upright.y + turned.z * upright.z + turned.w * upright.w, 4);
 	}
 
 	[Fact]
@@ -124,13 +127,16 @@ public class JobTests : Play
 		GameObject[] column = Column(3);
 		Assert.Equal("12", Find("timer").GetComponent<GUIText>().text);
 		ClickOn(column[1]);
-		Engine.Wait(12);
-		Assert.True(Find("win").GetComponent<GUITexture>().enabled);
+		GUITexture win = Find("win").GetComponent<GUITexture>();
+		for (int frame = 0; frame < 1000 && !win.enabled; frame++) Engine.Frame();
+		Assert.True(win.enabled);
 		Assert.True(Find("next level").activeSelf);
 		Assert.False(Find("restart").activeSelf);
 		Assert.Equal(2, PlayerPrefs.GetInt("killredlevel"));
 		Assert.Equal("win", Camera.main.GetComponent<AudioSource>().playing.name);
 		Assert.False(Camera.main.GetComponent<clickdetecting>().enabled);
+		Engine.Wait(3.1f);
+		Assert.Null(Camera.main.GetComponent<AudioSource>().playing);
 	}
 
 	[Fact]
