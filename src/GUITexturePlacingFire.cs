@@ -41,21 +41,21 @@ public class GUITexturePlacingFire : UnityEngine.MonoBehaviour
 		int z;
 		int insetHeight;
 		// pixelInset is a struct copy, so each field change must be written back to take effect.
-		inset = ((UnityEngine.Component) this).guiTexture.pixelInset;
+		inset = guiTexture.pixelInset;
 		inset.x = x;
-		((UnityEngine.Component) this).guiTexture.pixelInset = inset;
+		guiTexture.pixelInset = inset;
 		y = UnityEngine.Screen.height / 3;
-		inset = ((UnityEngine.Component) this).guiTexture.pixelInset;
+		inset = guiTexture.pixelInset;
 		inset.y = y;
-		((UnityEngine.Component) this).guiTexture.pixelInset = inset;
+		guiTexture.pixelInset = inset;
 		z = 200;
-		inset = ((UnityEngine.Component) this).guiTexture.pixelInset;
+		inset = guiTexture.pixelInset;
 		inset.width = z;
-		((UnityEngine.Component) this).guiTexture.pixelInset = inset;
+		guiTexture.pixelInset = inset;
 		insetHeight = 50;
-		inset = ((UnityEngine.Component) this).guiTexture.pixelInset;
+		inset = guiTexture.pixelInset;
 		inset.height = insetHeight;
-		((UnityEngine.Component) this).guiTexture.pixelInset = inset;
+		guiTexture.pixelInset = inset;
 	}
 	public virtual void  Main()
 	{

@@ -40,11 +40,11 @@ public class animateObject : UnityEngine.MonoBehaviour
 		transforms = GetComponentsInChildren(typeof(UnityEngine.Transform));
 		for (i = 0; i < transforms.Length; i++)
 		{
-			if ((((UnityEngine.Transform) transforms[i]).name == "stickman"))
+			if (transforms[i].name == "stickman")
 			{
-				((UnityEngine.Transform) transforms[i]).renderer.material.mainTexture = closedEyes;
+				transforms[i].renderer.material.mainTexture = closedEyes;
 				yield return new UnityEngine.WaitForSeconds(0.1f);
-				((UnityEngine.Transform) transforms[i]).renderer.material.mainTexture = openEyes;
+				transforms[i].renderer.material.mainTexture = openEyes;
 			}
 		}
 	}
@@ -227,19 +227,19 @@ public class animateObject : UnityEngine.MonoBehaviour
 	{
 		// A random wait of up to 20 seconds keeps characters from playing sounds together.
 		yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.value * 20);
-		((UnityEngine.Component) t).audio.enabled = true;
-		((UnityEngine.Component) t).audio.loop = false;
-		((UnityEngine.Component) t).audio.clip = mySound;
-		((UnityEngine.Component) t).audio.volume = 1f;
-		((UnityEngine.Component) t).audio.PlayOneShot(mySound);
+		t.audio.enabled = true;
+		t.audio.loop = false;
+		t.audio.clip = mySound;
+		t.audio.volume = 1f;
+		t.audio.PlayOneShot(mySound);
 	}
 	public virtual System.Collections.IEnumerator stopSound(int action, UnityEngine.Transform t)
 	{
 		UnityEngine.Debug.Log("stopSound");
 		yield return new UnityEngine.WaitForSeconds(0.2f);
-		((UnityEngine.Component) t).audio.enabled = false;
-		((UnityEngine.Component) t).audio.loop = false;
-		((UnityEngine.Component) t).audio.Stop();
+		t.audio.enabled = false;
+		t.audio.loop = false;
+		t.audio.Stop();
 	}
 	public virtual System.Collections.IEnumerator playRandomAnimation(UnityEngine.Transform t, string anim)
 	{

@@ -31,7 +31,7 @@ public class backtomenu : UnityEngine.MonoBehaviour
 		else if (UnityEngine.GUI.Button(new UnityEngine.Rect(280, 530, 460, 100), backtomenuTexture, guiSkin.button))
 		{
 			// With no ad object in the scene the menu loads at once, as if the video had finished.
-			if (((bool) UnityEngine.GameObject.Find("QualatraVideoAds")))
+			if (UnityEngine.GameObject.Find("QualatraVideoAds"))
 			{
 				// The ad object is expected to call QualatraVideoAdFinished on this game object
 				// when done.

@@ -28,22 +28,22 @@ public class ballsound : UnityEngine.MonoBehaviour
 		{
 			play = 0;
 		}
-		((UnityEngine.Component) this).audio.clip = collisionSound;
+		audio.clip = collisionSound;
 		if (play == 1)
 		{
-			((UnityEngine.Component) this).audio.volume = 0.4f;
+			audio.volume = 0.4f;
 		}
 		else
 		{
 			if (play == 2)
 			{
-				((UnityEngine.Component) this).audio.volume = 0.2f;
+				audio.volume = 0.2f;
 			}
 			else
 			{
 				if (play == 0)
 				{
-					((UnityEngine.Component) this).audio.volume = 0.7f;
+					audio.volume = 0.7f;
 				}
 				else
 				{
@@ -53,9 +53,9 @@ public class ballsound : UnityEngine.MonoBehaviour
 		}
 		// The clip plays, and the step moves, only while the sound is not playing. After the third
 		// step the next hit sets the count back to 0 and plays at the last volume.
-		if ((!((UnityEngine.Component) this).audio.isPlaying && play <= 2))
+		if (!audio.isPlaying && play <= 2)
 		{
-			((UnityEngine.Component) this).audio.Play();
+			audio.Play();
 			play++;
 		}
 	}

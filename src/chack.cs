@@ -46,7 +46,7 @@ public class chack : UnityEngine.MonoBehaviour
 			distance_1 = (containerTransform.position - position).sqrMagnitude;
 			// Compares squared distances: a match is the same tag, not the block itself, and
 			// within the limit, e.g. 1.5 times 1.78 over 1.8 is about 1.48.
-			if (!(distance_1 <= 0.0001f) && !(distance_1 >= increaseDistanceBetweenObject * ratio / objectPropotion) && (this.gameObject.tag == ((UnityEngine.Component) container).gameObject.tag))
+			if (!(distance_1 <= 0.0001f) && !(distance_1 >= increaseDistanceBetweenObject * ratio / objectPropotion) && (this.gameObject.tag == container.gameObject.tag))
 			{
 				anim = particle.GetComponent<UnityEngine.ParticleAnimator>().colorAnimation;
 				anim[0] = UnityEngine.Color.white;
@@ -60,7 +60,7 @@ public class chack : UnityEngine.MonoBehaviour
 				sphereInstance2 = UnityEngine.Object.Instantiate(particle, containerTransform.position, containerTransform.rotation) as UnityEngine.GameObject;
 				UnityScript.Lang.UnityRuntimeServices.Update(childEnumerator, container);
 				// Destroy takes effect at frame end, so the child list stays intact for this loop.
-				UnityEngine.Object.Destroy(((UnityEngine.Component) container).gameObject);
+				UnityEngine.Object.Destroy(container.gameObject);
 				UnityScript.Lang.UnityRuntimeServices.Update(childEnumerator, container);
 				clickdetecting.destroyed++;
 				// Each match widens the limit for later children in the same pass.
@@ -72,7 +72,7 @@ public class chack : UnityEngine.MonoBehaviour
 		{
 			if (UnityEngine.Time.timeScale != 0)
 			{
-				((UnityEngine.Component) UnityEngine.Camera.main).GetComponent<clickdetecting>().scoresCalculation();
+				UnityEngine.Camera.main.GetComponent<clickdetecting>().scoresCalculation();
 			}
 		}
 		else

@@ -12,13 +12,13 @@ public class chooseLevel : UnityEngine.MonoBehaviour
 		if ((testApp == false))
 		{
 			// A tile still showing the lock texture ignores clicks unless testApp is set.
-			if (!(((UnityEngine.Component) this).renderer.material.mainTexture == @lock))
+			if (renderer.material.mainTexture != @lock)
 			{
 				// The level named 1 never shows an ad before loading.
 				if (!(gameObject.name == "1"))
 				{
 					//Uruchomienie mojego wideo po kliknieciu w poziom
-					if (((bool) UnityEngine.GameObject.Find("QualatraVideoAds")))
+					if (UnityEngine.GameObject.Find("QualatraVideoAds"))
 					{
 						UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAd", gameObject);
 					}
@@ -35,7 +35,7 @@ public class chooseLevel : UnityEngine.MonoBehaviour
 		}
 		else if (!(gameObject.name == "1"))
 		{
-			if (((bool) UnityEngine.GameObject.Find("QualatraVideoAds")))
+			if (UnityEngine.GameObject.Find("QualatraVideoAds"))
 			{
 				UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAd", gameObject);
 			}

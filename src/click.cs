@@ -16,7 +16,7 @@ public class click : UnityEngine.MonoBehaviour
 	{
 		if (turnOn)
 		{
-			((UnityEngine.Component) this).audio.Play();
+			audio.Play();
 			// The short wait lets the sound begin before the object is destroyed.
 			yield return new UnityEngine.WaitForSeconds(0.1f);
 			UnityEngine.Object.Destroy(gameObject);

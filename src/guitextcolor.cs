@@ -6,7 +6,7 @@ public class guitextcolor : UnityEngine.MonoBehaviour
 	public UnityEngine.Color color;
 	public virtual void  Update()
 	{
-		((UnityEngine.Component) this).guiText.material.color = color;
+		guiText.material.color = color;
 	}
 	public virtual void  Main()
 	{

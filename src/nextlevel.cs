@@ -26,7 +26,7 @@ public class nextlevel : UnityEngine.MonoBehaviour
 			else
 			{
 				//Uruchomienie mojego wideo po kliknieciu w poziom
-				if (((bool) UnityEngine.GameObject.Find("QualatraVideoAds")))
+				if (UnityEngine.GameObject.Find("QualatraVideoAds"))
 				{
 					UnityEngine.GameObject.Find("QualatraVideoAds").SendMessage("QualatraShowVideoAd", gameObject);
 				}

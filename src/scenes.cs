@@ -14,7 +14,7 @@ public class scenes : UnityEngine.MonoBehaviour
 		// cube and textures need more entries than that value.
 		for (int i = 0; i <= UnityEngine.PlayerPrefs.GetInt("killredlevel"); i++)
 		{
-			((UnityEngine.Component) cube[i].root).renderer.material.mainTexture = textures[i];
+			cube[i].root.renderer.material.mainTexture = textures[i];
 		}
 	}
 	// Update is called once per frame

@@ -10,11 +10,11 @@ public class startnewgame : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void  FingerOver()
 	{
-		((UnityEngine.Component) this).guiTexture.texture = texturaover;
+		guiTexture.texture = texturaover;
 	}
 	public virtual void  FingerExit()
 	{
-		((UnityEngine.Component) this).guiTexture.texture = textura;
+		guiTexture.texture = textura;
 	}
 	public virtual void  OnMouseDown()
 	{

@@ -16,29 +16,29 @@ public class tk : UnityEngine.MonoBehaviour
 		// Fade in at 0.3 alpha per second, then out at 0.5 per second, loading scene 1 at the end.
 		if (disappear)
 		{
-			colorChangeValue = ((UnityEngine.Component) this).renderer.material.color.a + 0.3f * UnityEngine.Time.deltaTime;
-			colorAlphaTmp0 = ((UnityEngine.Component) this).renderer.material.color;
+			colorChangeValue = renderer.material.color.a + 0.3f * UnityEngine.Time.deltaTime;
+			colorAlphaTmp0 = renderer.material.color;
 			colorAlphaTmp0.a = colorChangeValue;
-			((UnityEngine.Component) this).renderer.material.color = colorAlphaTmp0;
+			renderer.material.color = colorAlphaTmp0;
 		}
 		// Once alpha reaches 0.95 the fade in stops for good, since disappear is never set back.
-		if (((UnityEngine.Component) this).renderer.material.color.a >= 0.95f)
+		if (renderer.material.color.a >= 0.95f)
 		{
 			disappear = false;
 		}
 		if (!disappear)
 		{
-			colorChangeValue2 = ((UnityEngine.Component) this).renderer.material.color.a - 0.5f * UnityEngine.Time.deltaTime;
-			colorAlphaTmp1 = ((UnityEngine.Component) this).renderer.material.color;
+			colorChangeValue2 = renderer.material.color.a - 0.5f * UnityEngine.Time.deltaTime;
+			colorAlphaTmp1 = renderer.material.color;
 			colorAlphaTmp1.a = colorChangeValue2;
-			((UnityEngine.Component) this).renderer.material.color = colorAlphaTmp1;
+			renderer.material.color = colorAlphaTmp1;
 		}
 		// The disappear check keeps the start of the fade in, when alpha may be low, from loading
 		// too early.
-		if (((UnityEngine.Component) this).renderer.material.color.a <= 0.01f && !disappear)
+		if (renderer.material.color.a <= 0.01f && !disappear)
 		{
 			UnityEngine.Application.LoadLevelAsync(1);
-			((UnityEngine.Behaviour) this).enabled = false;
+			enabled = false;
 		}
 	}
 	public virtual void  Main()
