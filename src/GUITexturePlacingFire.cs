@@ -35,26 +35,12 @@ public class GUITexturePlacingFire : UnityEngine.MonoBehaviour
 		guiRatioy = sWidth / 1920;
 		guiRatiox = sHeigth / 1080;
 		GUIsF = new UnityEngine.Vector3(guiRatiox, guiRatioy, 1);
-		int x = UnityEngine.Screen.width / 3;
-		UnityEngine.Rect inset;
-		int y;
-		int z;
-		int insetHeight;
-		// pixelInset is a struct copy, so each field change must be written back to take effect.
-		inset = guiTexture.pixelInset;
-		inset.x = x;
-		guiTexture.pixelInset = inset;
-		y = UnityEngine.Screen.height / 3;
-		inset = guiTexture.pixelInset;
-		inset.y = y;
-		guiTexture.pixelInset = inset;
-		z = 200;
-		inset = guiTexture.pixelInset;
-		inset.width = z;
-		guiTexture.pixelInset = inset;
-		insetHeight = 50;
-		inset = guiTexture.pixelInset;
-		inset.height = insetHeight;
+		// pixelInset is a struct copy, so the changed fields must be written back to take effect.
+		UnityEngine.Rect inset = guiTexture.pixelInset;
+		inset.x = UnityEngine.Screen.width / 3;
+		inset.y = UnityEngine.Screen.height / 3;
+		inset.width = 200;
+		inset.height = 50;
 		guiTexture.pixelInset = inset;
 	}
 	public virtual void  Main()

@@ -19,12 +19,9 @@ public class chack : UnityEngine.MonoBehaviour
 		UnityEngine.GameObject containers;
 		UnityEngine.Vector3 rigidbodyPosition;
 		UnityEngine.Transform container;
-		UnityEngine.Transform containerTransform;
 		UnityEngine.Vector3 containerPosition;
 		float distance_1;
 		UnityEngine.Color[] anim;
-		UnityEngine.GameObject sphereInstance;
-		UnityEngine.GameObject sphereInstance2;
 		System.Collections.IEnumerator childEnumerator;
 		containers = UnityEngine.GameObject.Find("Container");
 		rigidbodyPosition = this.gameObject.rigidbody.position;
@@ -37,13 +34,12 @@ public class chack : UnityEngine.MonoBehaviour
 		while (childEnumerator.MoveNext())
 		{
 			container = (UnityEngine.Transform) childEnumerator.Current;
-			containerTransform = container.transform;
 			UnityScript.Lang.UnityRuntimeServices.Update(childEnumerator, container);
-			containerPosition = containerTransform.position;
+			containerPosition = container.position;
 			containerPosition.z = 0;
-			containerTransform.position = containerPosition;
+			container.position = containerPosition;
 			position.z = 0;
-			distance_1 = (containerTransform.position - position).sqrMagnitude;
+			distance_1 = (container.position - position).sqrMagnitude;
 			// Compares squared distances: a match is the same tag, not the block itself, and
 			// within the limit, e.g. 1.5 times 1.78 over 1.8 is about 1.48.
 			if (!(distance_1 <= 0.0001f) && !(distance_1 >= increaseDistanceBetweenObject * ratio / objectPropotion) && (this.gameObject.tag == container.gameObject.tag))
@@ -56,8 +52,8 @@ public class chack : UnityEngine.MonoBehaviour
 				anim[4] = UnityEngine.Color.white;
 				// Writing the array back is needed for the color change to reach the prefab.
 				particle.GetComponent<UnityEngine.ParticleAnimator>().colorAnimation = anim;
-				sphereInstance = UnityEngine.Object.Instantiate(particle, transform.position, transform.rotation) as UnityEngine.GameObject;
-				sphereInstance2 = UnityEngine.Object.Instantiate(particle, containerTransform.position, containerTransform.rotation) as UnityEngine.GameObject;
+				UnityEngine.Object.Instantiate(particle, transform.position, transform.rotation);
+				UnityEngine.Object.Instantiate(particle, container.position, container.rotation);
 				UnityScript.Lang.UnityRuntimeServices.Update(childEnumerator, container);
 				// Destroy takes effect at frame end, so the child list stays intact for this loop.
 				UnityEngine.Object.Destroy(container.gameObject);

@@ -9,17 +9,13 @@ public class tk : UnityEngine.MonoBehaviour
 	private bool disappear = true;
 	public virtual void  Update()
 	{
-		float colorChangeValue;
-		UnityEngine.Color colorAlphaTmp0;
-		float colorChangeValue2;
-		UnityEngine.Color colorAlphaTmp1;
+		UnityEngine.Color color;
 		// Fade in at 0.3 alpha per second, then out at 0.5 per second, loading scene 1 at the end.
 		if (disappear)
 		{
-			colorChangeValue = renderer.material.color.a + 0.3f * UnityEngine.Time.deltaTime;
-			colorAlphaTmp0 = renderer.material.color;
-			colorAlphaTmp0.a = colorChangeValue;
-			renderer.material.color = colorAlphaTmp0;
+			color = renderer.material.color;
+			color.a += 0.3f * UnityEngine.Time.deltaTime;
+			renderer.material.color = color;
 		}
 		// Once alpha reaches 0.95 the fade in stops for good, since disappear is never set back.
 		if (renderer.material.color.a >= 0.95f)
@@ -28,10 +24,9 @@ public class tk : UnityEngine.MonoBehaviour
 		}
 		if (!disappear)
 		{
-			colorChangeValue2 = renderer.material.color.a - 0.5f * UnityEngine.Time.deltaTime;
-			colorAlphaTmp1 = renderer.material.color;
-			colorAlphaTmp1.a = colorChangeValue2;
-			renderer.material.color = colorAlphaTmp1;
+			color = renderer.material.color;
+			color.a -= 0.5f * UnityEngine.Time.deltaTime;
+			renderer.material.color = color;
 		}
 		// The disappear check keeps the start of the fade in, when alpha may be low, from loading
 		// too early.

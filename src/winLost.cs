@@ -163,7 +163,7 @@ public class winLost : MonoBehaviour {
 			modifiedColors[3] = Color.white;
 			modifiedColors[4] = Color.white;
 			particle.GetComponent<ParticleAnimator>().colorAnimation = modifiedColors;
-			GameObject pC = Instantiate(particle, child.transform.position, child.transform.rotation) as GameObject;
+			Instantiate(particle, child.transform.position, child.transform.rotation);
 			yield return new WaitForSeconds(1.5f);
 		}
 		this.enabled = false;
