@@ -16,33 +16,28 @@ public class chack : UnityEngine.MonoBehaviour
 		int height = UnityEngine.Screen.height;
 		// The screen's aspect: a 1920x1080 screen gives 1.78.
 		float ratio = (float) width / height;
-		UnityEngine.GameObject containers;
+		UnityEngine.GameObject container;
 		UnityEngine.Vector3 rigidbodyPosition;
-		UnityEngine.Transform container;
-		UnityEngine.Vector3 containerPosition;
-		float distance_1;
+		UnityEngine.Vector3 childPosition;
+		float sqrDistance;
 		UnityEngine.Color[] anim;
-		System.Collections.IEnumerator childEnumerator;
-		containers = UnityEngine.GameObject.Find("Container");
+		container = UnityEngine.GameObject.Find("Container");
 		rigidbodyPosition = this.gameObject.rigidbody.position;
 		rigidbodyPosition.z = 0;
 		this.gameObject.rigidbody.position = rigidbodyPosition;
 		UnityEngine.Vector3 position = transform.position;
 		// Counts the clicked block itself; later matches add one each.
 		clickdetecting.destroyed++;
-		childEnumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(containers.transform);
-		while (childEnumerator.MoveNext())
+		foreach (UnityEngine.Transform child in container.transform)
 		{
-			container = (UnityEngine.Transform) childEnumerator.Current;
-			UnityScript.Lang.UnityRuntimeServices.Update(childEnumerator, container);
-			containerPosition = container.position;
-			containerPosition.z = 0;
-			container.position = containerPosition;
+			childPosition = child.position;
+			childPosition.z = 0;
+			child.position = childPosition;
 			position.z = 0;
-			distance_1 = (container.position - position).sqrMagnitude;
+			sqrDistance = (child.position - position).sqrMagnitude;
 			// Compares squared distances: a match is the same tag, not the block itself, and
 			// within the limit, e.g. 1.5 times 1.78 over 1.8 is about 1.48.
-			if (!(distance_1 <= 0.0001f) && !(distance_1 >= increaseDistanceBetweenObject * ratio / objectPropotion) && (this.gameObject.tag == container.gameObject.tag))
+			if (!(sqrDistance <= 0.0001f) && !(sqrDistance >= increaseDistanceBetweenObject * ratio / objectPropotion) && (this.gameObject.tag == child.gameObject.tag))
 			{
 				anim = particle.GetComponent<UnityEngine.ParticleAnimator>().colorAnimation;
 				anim[0] = UnityEngine.Color.white;
@@ -53,11 +48,9 @@ public class chack : UnityEngine.MonoBehaviour
 				// Writing the array back is needed for the color change to reach the prefab.
 				particle.GetComponent<UnityEngine.ParticleAnimator>().colorAnimation = anim;
 				UnityEngine.Object.Instantiate(particle, transform.position, transform.rotation);
-				UnityEngine.Object.Instantiate(particle, container.position, container.rotation);
-				UnityScript.Lang.UnityRuntimeServices.Update(childEnumerator, container);
+				UnityEngine.Object.Instantiate(particle, child.position, child.rotation);
 				// Destroy takes effect at frame end, so the child list stays intact for this loop.
-				UnityEngine.Object.Destroy(container.gameObject);
-				UnityScript.Lang.UnityRuntimeServices.Update(childEnumerator, container);
+				UnityEngine.Object.Destroy(child.gameObject);
 				clickdetecting.destroyed++;
 				// Each match widens the limit for later children in the same pass.
 				increaseDistanceBetweenObject++;
