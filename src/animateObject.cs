@@ -52,6 +52,7 @@ public class animateObject : UnityEngine.MonoBehaviour
 	{
 		UnityEngine.Component[] savetransform;
 		UnityEngine.Component[] transforms;
+		UnityEngine.Component[] transformsPause;
 		UnityEngine.Component[] transformsLost;
 		UnityEngine.Component[] transformsWin;
 		UnityEngine.Transform child;
@@ -134,10 +135,10 @@ public class animateObject : UnityEngine.MonoBehaviour
 		else if (pauseAnimation)
 		{
 			//Jako że, gdy jesteśmy jump a potem listening, zamienia się to na jump i listining w pętli, stąd musimy ustawić parametry
-			transformsLost = GetComponentsInChildren(typeof(UnityEngine.Transform));
-			for (i = 0; i < transformsLost.Length; i++)
+			transformsPause = GetComponentsInChildren(typeof(UnityEngine.Transform));
+			for (i = 0; i < transformsPause.Length; i++)
 			{
-				child = (UnityEngine.Transform) transformsLost[i];
+				child = (UnityEngine.Transform) transformsPause[i];
 				if ((child.name == "Baby_Model" || child.name == "cat2" || child.name == "cat3"))
 				{
 					// resetAnimation 0 queues the pair once; 1, set while the second clip plays,
@@ -185,10 +186,10 @@ public class animateObject : UnityEngine.MonoBehaviour
 		}
 		else if (lostAnimation)
 		{
-			transformsWin = GetComponentsInChildren(typeof(UnityEngine.Transform));
-			for (i = 0; i < transformsWin.Length; i++)
+			transformsLost = GetComponentsInChildren(typeof(UnityEngine.Transform));
+			for (i = 0; i < transformsLost.Length; i++)
 			{
-				child = (UnityEngine.Transform) transformsWin[i];
+				child = (UnityEngine.Transform) transformsLost[i];
 				if ((!soundPlayed && child.name == "Baby_Model"))
 				{
 					if (!(UnityEngine.Random.value >= 8f * UnityEngine.Time.deltaTime))

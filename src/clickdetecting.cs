@@ -12,7 +12,7 @@ public class clickdetecting : MonoBehaviour
 /// Static, so every instance shares one hit count. scoresCalculation sets it back to 0 after each
 /// award.
 /// </summary>
-public static System.Int32 destroyed;
+public static int destroyed;
 	
 public int counterScore;
 public int maxLevelScore;
@@ -30,7 +30,7 @@ public GUIText scoreText;
 public AudioClip crackSound;
 
 private Color color;
-private Vector3 @object;
+private Vector3 hitPosition;
 
 public void Start () {
 
@@ -65,7 +65,7 @@ RaycastHit hit = new RaycastHit();
 if (Physics.Raycast (ray, out hit, 60)){
 if(hit.rigidbody) {		
 
-	@object = hit.collider.transform.position;
+	hitPosition = hit.collider.transform.position;
 	
 	// Names include Unity's "(Clone)" suffix on copies. Any other name keeps the previous colour.
 	if(hit.collider.name == "yellow(Clone)")
@@ -102,50 +102,50 @@ public void scoresCalculation() {
 if(destroyed==3) {
 StartCoroutine (playCrackSound());
 // Particle goes 0.3 toward the camera on z from the hit object and is tinted with its colour.
-GameObject stars = Instantiate(scoreParticle, @object-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
+GameObject stars = Instantiate(scoreParticle, hitPosition-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
 stars.renderer.material=score30;
 stars.renderer.material.color=color;
 scoreText.text = "" + (counterScore+30) + "/" + maxLevelScore;
 } else if (destroyed==4) {
 StartCoroutine (playCrackSound());
-GameObject stars50 = Instantiate(scoreParticle, @object-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
+GameObject stars50 = Instantiate(scoreParticle, hitPosition-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
 stars50.renderer.material=score50;
 stars50.renderer.material.color=color;
 scoreText.text = "" + (counterScore+50) + "/" + maxLevelScore;
 } else if (destroyed==5) {
 StartCoroutine (playCrackSound());
-GameObject stars100 = Instantiate(scoreParticle, @object-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
+GameObject stars100 = Instantiate(scoreParticle, hitPosition-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
 stars100.renderer.material=score100;
 stars100.renderer.material.color=color;
 scoreText.text = "" + (counterScore+100) + "/" + maxLevelScore;
 } else if (destroyed==6) {
 StartCoroutine (playCrackSound());
-GameObject stars150 = Instantiate(scoreParticle, @object-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
+GameObject stars150 = Instantiate(scoreParticle, hitPosition-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
 stars150.renderer.material=score150;
 stars150.renderer.material.color=color;
 scoreText.text = "" + (counterScore+150) + "/" + maxLevelScore;
 } else if (destroyed==7) {
 StartCoroutine (playCrackSound());
-GameObject stars200 = Instantiate(scoreParticle, @object-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
+GameObject stars200 = Instantiate(scoreParticle, hitPosition-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
 stars200.renderer.material=score200;
 stars200.renderer.material.color=color;
 scoreText.text = "" + (counterScore+200) + "/" + maxLevelScore;
 } else if (destroyed==8) {
 StartCoroutine (playCrackSound());
-GameObject stars250 = Instantiate(scoreParticle, @object-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
+GameObject stars250 = Instantiate(scoreParticle, hitPosition-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
 stars250.renderer.material=score250;
 stars250.renderer.material.color=color;
 scoreText.text = "" + (counterScore+250) + "/" + maxLevelScore;
 } else if (destroyed>8) {
 StartCoroutine (playCrackSound());
-GameObject stars300 = Instantiate(scoreParticle, @object-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
+GameObject stars300 = Instantiate(scoreParticle, hitPosition-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
 stars300.renderer.material=score300;
 stars300.renderer.material.color=color;
 scoreText.text = "" + (counterScore+300) + "/" + maxLevelScore;
 }
 
 else if (destroyed<2) {
-GameObject stars10 = Instantiate(scoreParticle, @object-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
+GameObject stars10 = Instantiate(scoreParticle, hitPosition-new Vector3(0,0,0.3f),Quaternion.identity) as GameObject;
 stars10.renderer.material=score10;
 stars10.renderer.material.color=color;
 // Penalty is floored at 0, so 30 becomes 0 and 80 becomes 30.

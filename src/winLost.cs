@@ -18,7 +18,7 @@ public class winLost : MonoBehaviour {
 	public GameObject mainCamera;
 	public Texture LostPicture;
 	int levelTimer = 0;
-	float reactionTime = 0;
+	float elapsedTime = 0;
 	public int maxLevelScore;
 	public int counterScore;
 	public AudioClip winSound;
@@ -85,9 +85,9 @@ public class winLost : MonoBehaviour {
 
 	void Update () {
 		if (Input.GetKeyUp(KeyCode.Escape)) Application.LoadLevelAsync (2); 
-		reactionTime += Time.deltaTime;
+		elapsedTime += Time.deltaTime;
 		// Whole seconds elapsed, so the shown countdown steps once per second.
-		float diffTime = Mathf.Floor(reactionTime);
+		float diffTime = Mathf.Floor(elapsedTime);
 		if (testApp) {
 			// Test mode overrides the level values on every frame, so it wins over Start.
 			levelTimer = 15;
