@@ -28,8 +28,7 @@ public class GUITexturePlacingFire : UnityEngine.MonoBehaviour
 		buttonxsize = sWidth / xfactor;
 		buttonysize = sWidth / yfactor;
 		xdistance = sWidth / xdistancefact;
-		// Integer division by the inspector value; with ydistancefact left at zero this throws
-		// instead of giving infinity.
+		// A float divided by the inspector value, so ydistancefact left at zero gives infinity.
 		ydistance = sHeigth / ydistancefact;
 		// Scale against a 1920x1080 reference, e.g. a 960 pixel wide screen gives 0.5.
 		guiRatioy = sWidth / 1920;
