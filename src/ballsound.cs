@@ -7,7 +7,7 @@ public class ballsound : UnityEngine.MonoBehaviour
 	/// <summary>
 	/// Volume steps down on each hit: 0.7, then 0.4, then 0.2.
 	/// </summary>
-	private byte play;
+	private byte volumeStep;
 	[System.NonSerialized]
 	public static bool volumeUp;
 	public ballsound()
@@ -26,37 +26,37 @@ public class ballsound : UnityEngine.MonoBehaviour
 		// Setting volumeUp makes every hit play at full 0.7 again.
 		if (volumeUp)
 		{
-			play = 0;
+			volumeStep = 0;
 		}
 		audio.clip = collisionSound;
-		if (play == 1)
+		if (volumeStep == 1)
 		{
 			audio.volume = 0.4f;
 		}
 		else
 		{
-			if (play == 2)
+			if (volumeStep == 2)
 			{
 				audio.volume = 0.2f;
 			}
 			else
 			{
-				if (play == 0)
+				if (volumeStep == 0)
 				{
 					audio.volume = 0.7f;
 				}
 				else
 				{
-					play = 0;
+					volumeStep = 0;
 				}
 			}
 		}
 		// The clip plays, and the step moves, only while the sound is not playing. After the third
 		// step the next hit sets the count back to 0 and plays at the last volume.
-		if (!audio.isPlaying && play <= 2)
+		if (!audio.isPlaying && volumeStep <= 2)
 		{
 			audio.Play();
-			play++;
+			volumeStep++;
 		}
 	}
 	public virtual void  Main()
