@@ -220,9 +220,9 @@ public class animateObject : UnityEngine.MonoBehaviour
 			}
 		}
 	}
-	public virtual System.Collections.IEnumerator waitForMe(float tt)
+	public virtual System.Collections.IEnumerator waitForMe(float seconds)
 	{
-		yield return new UnityEngine.WaitForSeconds(tt);
+		yield return new UnityEngine.WaitForSeconds(seconds);
 	}
 	public virtual System.Collections.IEnumerator playSound(UnityEngine.AudioClip mySound, UnityEngine.Transform t)
 	{
